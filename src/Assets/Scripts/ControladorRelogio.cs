@@ -99,7 +99,7 @@ public class ControladorRelogio : MonoBehaviour
             playSino = false;
         }
 
-        if (horaAtual == 11)
+        if (horaAtual == 10)
         {
             playSino = true;
         }
