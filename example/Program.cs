@@ -17,10 +17,11 @@ public static class Program
     static ControladorEvento evento;
     static bool fim;
 
+    static Program() => Application.quitting += () => fim = true;
+
     public static void Main()
     {
         fim = false;
-        Application.quitting += () => fim = true;
         SceneManager.Register("SalaDeAula", SalaDeAula);
         SceneManager.LoadScene("SalaDeAula");
         Quadro(0);
